@@ -1,0 +1,106 @@
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using CytaLin.Models;
+using System;
+using System.Data.Entity.Infrastructure;
+
+namespace CytaLin.Controllers
+{
+    public class AdminController : Controller
+    {
+        private IUser ipro;
+
+        public AdminController(IUser obj)
+        { ipro = obj; }
+
+        public ActionResult Index()
+        {
+
+            return View(ipro.Index());
+        }
+
+        public ActionResult Details(int pId)
+        {
+
+
+
+            Product product = ipro.Details(pId);
+            if (product == null)
+            {
+                return HttpNotFound();
+            }
+            return View(product);
+        }
+
+        public ActionResult Create()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult Create(Product product)
+        {
+            if (ModelState.IsValid)
+            {
+                //upload code
+                HttpPostedFileBase file = Request.Files["image"];
+                string fileName = Path.GetFileName(file.FileName);
+                string target = Server.MapPath("/images/" + fileName);
+                file.SaveAs(target);
+                //done uploading
+                product.image = "/images/" + fileName;
+                ipro.Create(product);
+                return RedirectToAction("Index");
+            }
+
+            return View(product);
+        }
+
+        public ActionResult Edit(int pId)
+        {
+            Product product = ipro.Details(pId);
+            if (product == null)
+            {
+                return HttpNotFound();
+            }
+            return View(product);
+        }
+
+        [HttpPost]
+
+        public ActionResult Edit(Product product)
+        {
+            if (ModelState.IsValid)
+            {
+                ipro.Edit(product);
+                return RedirectToAction("Index");
+            }
+            return View(product);
+        }
+
+        public ActionResult Delete(int pId)
+        {
+            Product product = ipro.Details(pId);
+            if (product == null)
+            {
+                return HttpNotFound();
+            }
+            return View(product);
+        }
+
+        [HttpPost, ActionName("Delete")]
+
+        public ActionResult DeleteConfirmed(int pId)
+        {
+            ipro.DeleteConfirmed(pId);
+            return RedirectToAction("Index");
+        }
+        protected override void Dispose(bool disposing)
+        {
+            ipro.Dispose(disposing);
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace CytaLin.Models
+{
+    class ValidateFileAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+using System.Web;
+
+namespace CytaLin.Models
+{
+    public class ViewModel1
+    {
+        [Required]
+        public HttpPostedFileBase File { get; set; }
+    }
+}
