@@ -8,7 +8,6 @@ namespace CytaLin
         public static void RegisterGlobalFilters(GlobalFilterCollection filters)
         {
             filters.Add(new HandleAndLogErrorAttribute()); //Adding my NLog Exception Handler to the filters
-            throw new System.Exception("not called???");
         }
     }
 }

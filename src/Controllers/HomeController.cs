@@ -73,7 +73,7 @@ namespace CytaLin.Controllers
                 return RedirectToAction("../Home/Index");
             }
             else
-                return RedirectToAction("../Contact/Contact");
+                return RedirectToAction("../Home/Contact");
             #endregion
         }
         public ActionResult About()
