@@ -11,9 +11,18 @@ namespace CytaLin.Controllers
     public class AdminController : Controller
     {
         private IUser ipro;
+        private static readonly string[] imageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
 
         public AdminController(IUser obj)
         { ipro = obj; }
+
+        protected override void OnAuthorization(AuthorizationContext filterContext)
+        {
+            if (User.Identity.Name != "admin")
+            {
+                filterContext.Result = new HttpUnauthorizedResult();
+            }
+        }
 
         public ActionResult Index()
         {
@@ -46,6 +55,11 @@ namespace CytaLin.Controllers
             {
                 //upload code
                 HttpPostedFileBase file = Request.Files["image"];
+                if (file == null || !imageTypes.Contains(Path.GetExtension(file.FileName).ToLowerInvariant()))
+                {
+                    ModelState.AddModelError("image", "Choose a picture: " + string.Join(", ", imageTypes));
+                    return View(product);
+                }
                 string fileName = Path.GetFileName(file.FileName);
                 string target = Server.MapPath("/images/" + fileName);
                 file.SaveAs(target);

@@ -20,11 +20,12 @@ namespace CytaLin.Controllers
             return View(ipro.Index());
         }
 
+        [Authorize]
         public ActionResult ViewCart()
         {
             #region
-            List<cart> obj = icart1.ViewCart();
-            int? total = 0;
+            List<cart> obj = icart1.ViewCart(User.Identity.Name);
+            double? total = 0;
             foreach (var i in obj)
             {
                 total = total + i.Price;
@@ -34,27 +35,28 @@ namespace CytaLin.Controllers
             #endregion
         }
 
+        [Authorize]
         public ActionResult addtocart(int id) {
             #region
-            icart1.addtocart(id);
+            icart1.addtocart(id, User.Identity.Name);
             return RedirectToAction("ViewCart","customer");
             #endregion
         }
 
-        [HttpPost]
+        [HttpPost, Authorize]
         public ActionResult CheckOut()
         {
             #region
-            List<cart> obj = icart1.ViewCart();
+            List<cart> obj = icart1.ViewCart(User.Identity.Name);
 
-            int? total = 0;
+            double? total = 0;
             foreach (var i in obj)
             {
                 total = total + i.Price;
             }
             ViewBag.x1 = total;
-            icart1.removeList();
-            return View(icart1.ViewCart());
+            icart1.removeList(User.Identity.Name);
+            return View(icart1.ViewCart(User.Identity.Name));
             #endregion
         }
     }

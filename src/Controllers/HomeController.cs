@@ -82,5 +82,10 @@ namespace CytaLin.Controllers
             return View();
             #endregion
         }
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

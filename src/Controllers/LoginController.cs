@@ -1,5 +1,6 @@
 using CytaLin.Models;
 using System.Web.Mvc;
+using System.Web.Security;
 
 namespace CytaLin.Controllers
 {
@@ -22,9 +23,15 @@ namespace CytaLin.Controllers
         [HttpPost]
         public ActionResult register(Customer c)
         {
+            string check = ilog.CheckUserName(c.Name);
+            if (check != "UserName available!")
+            {
+                ModelState.AddModelError("Name", check);
+            }
             if (ModelState.IsValid)
             {
                 ilog.register(c);
+                FormsAuthentication.SetAuthCookie(c.Name, false);
                 return RedirectToAction("Index", "Customer");
             }
             return View();
@@ -44,10 +51,12 @@ namespace CytaLin.Controllers
                 int result = ilog.login(c);
                 if (result == 2)
                 {
+                    FormsAuthentication.SetAuthCookie(c.Name, false);
                     return RedirectToAction("Index", "admin");
                 }
                 if (result == 1)
                 {
+                    FormsAuthentication.SetAuthCookie(c.Name, false);
                     return RedirectToAction("Index", "customer");
                 }
             }

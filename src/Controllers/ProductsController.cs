@@ -21,5 +21,10 @@ namespace CytaLin.Controllers
             return View(db.Products.ToList());
             #endregion
         }
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

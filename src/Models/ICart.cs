@@ -4,9 +4,9 @@ namespace CytaLin.Models
 {
     public interface ICart
     {
-        List<cart> ViewCart();
-        void addtocart(int id);
+        List<cart> ViewCart(string user);
+        void addtocart(int id, string user);
 
-        void removeList();
+        void removeList(string user);
     }
 }

@@ -1,3 +1,5 @@
+using System.Web.Helpers;
+
 namespace CytaLin.Models
 {
     public class LoginReg : ILogin
@@ -6,6 +8,7 @@ namespace CytaLin.Models
         public void register(Customer c)
         {
             #region
+            c.Password = Crypto.HashPassword(c.Password);
             db1.Customers.Add(c);
             db1.SaveChanges();
             #endregion
@@ -36,7 +39,7 @@ namespace CytaLin.Models
             int count = 0;
             foreach (var i in db1.Customers)
             {
-                if (c.Name == i.Name && c.Password == i.Password)
+                if (c.Name == i.Name && Crypto.VerifyHashedPassword(i.Password, c.Password))
                 {
                     if (c.Name == "admin")
                     {

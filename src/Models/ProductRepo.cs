@@ -32,6 +32,10 @@ namespace CytaLin.Models
         public void DeleteConfirmed(int pId)
         {
             Product product = db.Products.Find(pId);
+            if (product == null)
+            {
+                return;
+            }
             db.Products.Remove(product);
             db.SaveChanges();
         }

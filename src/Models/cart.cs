@@ -13,7 +13,7 @@ public partial class cart
 
     public string ProductType { get; set; }
 
-    public Nullable<int> Price { get; set; }
+    public Nullable<double> Price { get; set; }
 
     public string image { get; set; }
 
