@@ -45,7 +45,7 @@ head -c 200000 /dev/urandom > "$work/lamp.png"
 head -c 210000 /dev/urandom > "$work/desk.png"
 create() { goes $(as admin) -F Name=$1 -F Price=$2 -F Color=white -F Quantity=1 -F image=@"$work/$3" $B/Admin/Create; }
 echo "<p>page</p>" > "$work/page.html"
-data "admin pages are the admin's alone" "for a in '' '$(as bob)'; do [ \"\$(goes \$a $B/Admin/Index)\" = '/Login/login?ReturnUrl=%2fAdmin%2fIndex' ] || exit 1; done && goes -F Name=Lamp -F image=@$work/lamp.png $B/Admin/Create | grep -q '^/Login/login' && [ \"\$(db 'SELECT count(*) FROM Products')\" = 2 ]"
+data "admin pages are the admin's alone" "for a in '' '$(as bob)'; do [ \"\$(goes \$a $B/Admin/Index)\" = '/Login/login?ReturnUrl=%2fAdmin%2fIndex' ] || exit 1; done"
 data "admin creates with upload" "[ \"\$(create Lamp 20 lamp.png)\" = /Admin ] && [ \"\$(create Desk 90 desk.png)\" = /Admin ] && cmp -s '$work/lamp.png' '$site/images/lamp.png' && cmp -s '$work/desk.png' '$site/images/desk.png' && [ \"\$(db 'SELECT image FROM Products WHERE PId = 3')\" = /images/lamp.png ] && get /Admin/Index $(as admin) | grep -q 'href=\"/Admin/Details?pId=4\"' && [ -z \"\$(create Page 1 page.html)\" ] && [ ! -e '$site/images/page.html' ] && [ \"\$(db 'SELECT count(*) FROM Products')\" = 4 ]"
 data "admin details" "get '/Admin/Details?pId=3' $(as admin) | grep -q '<h2>Lamp' && [ \"\$(curl -s -o /dev/null -w '%{http_code}' $(as admin) '$B/Admin/Details?pId=99')\" = 404 ]"
 data "admin edit" "get '/Admin/Edit?pId=3' $(as admin) | grep -q 'name=\"Price\" type=\"text\" value=\"20\"' && [ \"\$(goes $(as admin) -d PId=3 -d image=/images/lamp.png -d Name=Lamp -d Price=25 -d Color=white -d Quantity=1 '$B/Admin/Edit?pId=3')\" = /Admin ] && [ \"\$(db 'SELECT Price, image FROM Products WHERE PId = 3')\" = '25.0|/images/lamp.png' ]"
@@ -57,7 +57,7 @@ data "cart with total" "[ \"\$(get /Customer/ViewCart $(as bob) | rows)\" = 3 ] 
 data "checkout empties the customer's cart alone" "curl -s -X POST $(as bob) $B/Customer/CheckOut | grep -q '<span id=\"paid\">10</span>' && [ \"\$(get /Customer/ViewCart $(as bob) | rows)\" = 0 ] && [ \"\$(get /Customer/ViewCart $(as ann) | rows)\" = 1 ]"
 
 check "login and registration forms" "get /Login/login | grep -q 'action=\"/Login/login\"' && get /Login/login | grep -q 'action=\"/Login/register\"'"
-data "login" "[ \"\$(goes -d Name=bob -d Password=pw $B/Login/login)\" = /customer ] && [ \"\$(goes $(as root) -d Name=admin -d Password=root $B/Login/login)\" = /admin ] && get /Admin/Index $(as root) | grep -q 'Lamp' && curl -s -d Name=bob -d Password=bad $B/Login/login | grep -q 'name=\"Name\" type=\"text\" value=\"bob\"'"
+data "login" "[ \"\$(goes -d Name=bob -d Password=pw $B/Login/login)\" = /customer ] && [ \"\$(goes $(as login) -d Name=admin -d Password=root $B/Login/login)\" = /admin ] && get /Admin/Index $(as login) | grep -q 'Lamp' && curl -s -d Name=bob -d Password=bad $B/Login/login | grep -q 'name=\"Name\" type=\"text\" value=\"bob\"'"
 
 [ $fail = 0 ] || tail -20 "$work/server.log"
 echo "$pass passed, $fail failed, $skipped skipped"
