@@ -10,11 +10,11 @@ namespace CytaLin.Controllers
 {
     public class AdminController : Controller
     {
-        private IUser ipro;
+        private IUser productRepo;
         private static readonly string[] imageTypes = { ".jpg", ".jpeg", ".png", ".gif" };
 
-        public AdminController(IUser obj)
-        { ipro = obj; }
+        public AdminController(IUser productRepo)
+        { this.productRepo = productRepo; }
 
         protected override void OnAuthorization(AuthorizationContext filterContext)
         {
@@ -27,7 +27,7 @@ namespace CytaLin.Controllers
         public ActionResult Index()
         {
 
-            return View(ipro.Index());
+            return View(productRepo.Index());
         }
 
         public ActionResult Details(int pId)
@@ -35,7 +35,7 @@ namespace CytaLin.Controllers
 
 
 
-            Product product = ipro.Details(pId);
+            Product product = productRepo.Details(pId);
             if (product == null)
             {
                 return HttpNotFound();
@@ -65,7 +65,7 @@ namespace CytaLin.Controllers
                 file.SaveAs(target);
                 //done uploading
                 product.image = "/images/" + fileName;
-                ipro.Create(product);
+                productRepo.Create(product);
                 return RedirectToAction("Index");
             }
 
@@ -74,7 +74,7 @@ namespace CytaLin.Controllers
 
         public ActionResult Edit(int pId)
         {
-            Product product = ipro.Details(pId);
+            Product product = productRepo.Details(pId);
             if (product == null)
             {
                 return HttpNotFound();
@@ -88,7 +88,7 @@ namespace CytaLin.Controllers
         {
             if (ModelState.IsValid)
             {
-                ipro.Edit(product);
+                productRepo.Edit(product);
                 return RedirectToAction("Index");
             }
             return View(product);
@@ -96,7 +96,7 @@ namespace CytaLin.Controllers
 
         public ActionResult Delete(int pId)
         {
-            Product product = ipro.Details(pId);
+            Product product = productRepo.Details(pId);
             if (product == null)
             {
                 return HttpNotFound();
@@ -108,12 +108,12 @@ namespace CytaLin.Controllers
 
         public ActionResult DeleteConfirmed(int pId)
         {
-            ipro.DeleteConfirmed(pId);
+            productRepo.DeleteConfirmed(pId);
             return RedirectToAction("Index");
         }
         protected override void Dispose(bool disposing)
         {
-            ipro.Dispose(disposing);
+            productRepo.Dispose(disposing);
             base.Dispose(disposing);
         }
     }

@@ -8,23 +8,23 @@ namespace CytaLin.Controllers
     public class CustomerController : Controller
     {
         #region
-        private IUser ipro;
-        private ICart icart1;
-        public CustomerController(IUser obj, ICart obj1) {
-            ipro = obj;
-            icart1 = obj1;
+        private IUser productRepo;
+        private ICart cartRepo;
+        public CustomerController(IUser productRepo, ICart cartRepo) {
+            this.productRepo = productRepo;
+            this.cartRepo = cartRepo;
         }
         #endregion
         public ActionResult Index()
         {
-            return View(ipro.Index());
+            return View(productRepo.Index());
         }
 
         [Authorize]
         public ActionResult ViewCart()
         {
             #region
-            List<cart> obj = icart1.ViewCart(User.Identity.Name);
+            List<cart> obj = cartRepo.ViewCart(User.Identity.Name);
             double? total = 0;
             foreach (var i in obj)
             {
@@ -38,7 +38,7 @@ namespace CytaLin.Controllers
         [Authorize]
         public ActionResult addtocart(int id) {
             #region
-            icart1.addtocart(id, User.Identity.Name);
+            cartRepo.addtocart(id, User.Identity.Name);
             return RedirectToAction("ViewCart","customer");
             #endregion
         }
@@ -47,7 +47,7 @@ namespace CytaLin.Controllers
         public ActionResult CheckOut()
         {
             #region
-            List<cart> obj = icart1.ViewCart(User.Identity.Name);
+            List<cart> obj = cartRepo.ViewCart(User.Identity.Name);
 
             double? total = 0;
             foreach (var i in obj)
@@ -55,8 +55,8 @@ namespace CytaLin.Controllers
                 total = total + i.Price;
             }
             ViewBag.x1 = total;
-            icart1.removeList(User.Identity.Name);
-            return View(icart1.ViewCart(User.Identity.Name));
+            cartRepo.removeList(User.Identity.Name);
+            return View(cartRepo.ViewCart(User.Identity.Name));
             #endregion
         }
     }

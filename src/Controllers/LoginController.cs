@@ -7,14 +7,14 @@ namespace CytaLin.Controllers
     public class LoginController : Controller
     {
         #region
-        private IUser ipro;
-        private ICart icart1;
-        private ILogin ilog;
-        public LoginController(IUser obj, ICart obj1,ILogin ilog1)
+        private IUser productRepo;
+        private ICart cartRepo;
+        private ILogin loginRepo;
+        public LoginController(IUser productRepo, ICart cartRepo, ILogin loginRepo)
         {
-            ipro = obj;
-            icart1 = obj1;
-            ilog = ilog1;
+            this.productRepo = productRepo;
+            this.cartRepo = cartRepo;
+            this.loginRepo = loginRepo;
         }
         #endregion
 
@@ -23,14 +23,14 @@ namespace CytaLin.Controllers
         [HttpPost]
         public ActionResult register(Customer c)
         {
-            string check = ilog.CheckUserName(c.Name);
+            string check = loginRepo.CheckUserName(c.Name);
             if (check != "UserName available!")
             {
                 ModelState.AddModelError("Name", check);
             }
             if (ModelState.IsValid)
             {
-                ilog.register(c);
+                loginRepo.register(c);
                 FormsAuthentication.SetAuthCookie(c.Name, false);
                 return RedirectToAction("Index", "Customer");
             }
@@ -39,7 +39,7 @@ namespace CytaLin.Controllers
 
         public JsonResult CheckUserName(string uName)
         {
-            string str = ilog.CheckUserName(uName);
+            string str = loginRepo.CheckUserName(uName);
             return Json(str, JsonRequestBehavior.AllowGet);
         }
 
@@ -48,7 +48,7 @@ namespace CytaLin.Controllers
         {
             if (ModelState.IsValid)
             {
-                int result = ilog.login(c);
+                int result = loginRepo.login(c);
                 if (result == 2)
                 {
                     FormsAuthentication.SetAuthCookie(c.Name, false);
