@@ -24,14 +24,14 @@ namespace CytaLin.Controllers
         public ActionResult ViewCart()
         {
             #region
-            List<cart> obj = cartRepo.ViewCart(User.Identity.Name);
+            List<cart> items = cartRepo.ViewCart(User.Identity.Name);
             double? total = 0;
-            foreach (var i in obj)
+            foreach (var i in items)
             {
                 total = total + i.Price;
             }
-            ViewBag.x = total;
-            return View(obj);
+            ViewBag.Total = total;
+            return View(items);
             #endregion
         }
 
@@ -47,14 +47,14 @@ namespace CytaLin.Controllers
         public ActionResult CheckOut()
         {
             #region
-            List<cart> obj = cartRepo.ViewCart(User.Identity.Name);
+            List<cart> items = cartRepo.ViewCart(User.Identity.Name);
 
             double? total = 0;
-            foreach (var i in obj)
+            foreach (var i in items)
             {
                 total = total + i.Price;
             }
-            ViewBag.x1 = total;
+            ViewBag.Total = total;
             cartRepo.removeList(User.Identity.Name);
             return View(cartRepo.ViewCart(User.Identity.Name));
             #endregion

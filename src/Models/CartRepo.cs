@@ -15,23 +15,23 @@ namespace CytaLin.Models
         public void addtocart(int id, string user)
         {
             #region
-            Product phn = db.Products.Find(id);
-            cart Nphn = new cart();
-            Nphn.Id = phn.PId;
-            Nphn.Price = phn.Price;
-            Nphn.Product = phn.Name;
-            Nphn.ProductType = "Laptop";
-            Nphn.image = phn.image;
-            Nphn.user = user;
-            db.carts.Add(Nphn);
+            Product product = db.Products.Find(id);
+            cart item = new cart();
+            item.Id = product.PId;
+            item.Price = product.Price;
+            item.Product = product.Name;
+            item.ProductType = "Laptop";
+            item.image = product.image;
+            item.user = user;
+            db.carts.Add(item);
             db.SaveChanges();
             #endregion
         }
 
         public void removeList(string user) {
             #region
-            List<cart> cl = ViewCart(user);
-            foreach (var item in cl)
+            List<cart> items = ViewCart(user);
+            foreach (var item in items)
             {
                 db.carts.Remove(item);
                 db.SaveChanges();
