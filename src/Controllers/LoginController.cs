@@ -39,8 +39,7 @@ namespace CytaLin.Controllers
 
         public JsonResult CheckUserName(string uName)
         {
-            string str = loginRepo.CheckUserName(uName);
-            return Json(str, JsonRequestBehavior.AllowGet);
+            return Json(loginRepo.CheckUserName(uName), JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]

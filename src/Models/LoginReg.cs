@@ -4,30 +4,27 @@ namespace CytaLin.Models
 {
     public class LoginReg : ILogin
     {
-        calririxdbEntities6 db1 = new calririxdbEntities6();
+        calririxdbEntities6 db = new calririxdbEntities6();
         public void register(Customer c)
         {
             #region
             c.Password = Crypto.HashPassword(c.Password);
-            db1.Customers.Add(c);
-            db1.SaveChanges();
+            db.Customers.Add(c);
+            db.SaveChanges();
             #endregion
         }
 
         public string CheckUserName(string uName)
         {
             #region
-            string str = "UserName available!";
-            foreach (var i in db1.Customers)
+            foreach (var i in db.Customers)
             {
                 if (i.Name == uName)
                 {
-                    str = "UserName already registered " + uName;
-                    return str;
+                    return "UserName already registered " + uName;
                 }
             }
-            str = "UserName available!";
-            return str;
+            return "UserName available!";
             #endregion
 
         }
@@ -35,28 +32,18 @@ namespace CytaLin.Models
         public int login(Customer c)
         {
             #region
-            bool x = false;
-            int count = 0;
-            foreach (var i in db1.Customers)
+            foreach (var i in db.Customers)
             {
                 if (c.Name == i.Name && Crypto.VerifyHashedPassword(i.Password, c.Password))
                 {
                     if (c.Name == "admin")
                     {
-                        count = 2;
-                        return count;
+                        return 2;
                     }
-                    x = true;
-                    count = 1;
-                    break;
+                    return 1;
                 }
             }
-            if (x)
-            {
-                return count;
-            }
-            else
-                return count;
+            return 0;
             #endregion
         }
 
